@@ -1,0 +1,6 @@
+namespace Demo2_1 {
+    using System.Windows;
+
+    public partial class App : System.Windows.Application {
+    }
+}

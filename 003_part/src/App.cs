@@ -1,0 +1,9 @@
+using System.Windows;
+using System.Windows.Media.Media3D;
+
+namespace ZaldaLia
+{
+    public partial class App : Application
+    {
+    }
+}
