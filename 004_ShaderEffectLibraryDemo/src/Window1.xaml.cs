@@ -85,7 +85,7 @@ namespace TalroBex
             faceNow = face;
         }
 
-        private void Grid_KeyDown(object sender, KeyEventArgs e)
+        private void Window_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.A)
             {
@@ -137,46 +137,46 @@ namespace TalroBex
             }
             else if (e.Key == Key.Right)
             {
-                Transform3DGroup rr = (Transform3DGroup)eyeR.Transform.Clone();
+                Transform3DGroup eyeTransform = (Transform3DGroup)eyeR.Transform.Clone();
                 if (eyeRotX > 3)
                 return;
-                RotateTransform3D rrr = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 1, 0), 1));
-                rr.Children.Add(rrr);
-                eyeR.Transform = rr;
-                eyeL.Transform = rr;
+                RotateTransform3D step = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 1, 0), 1));
+                eyeTransform.Children.Add(step);
+                eyeR.Transform = eyeTransform;
+                eyeL.Transform = eyeTransform;
                 eyeRotX++;
             }
             else if (e.Key == Key.Left)
             {
-                Transform3DGroup rr = (Transform3DGroup)eyeL.Transform.Clone();
+                Transform3DGroup eyeTransform = (Transform3DGroup)eyeL.Transform.Clone();
                 if (eyeRotX < -3)
                 return;
-                RotateTransform3D rrr = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 1, 0), -1));
-                rr.Children.Add(rrr);
-                eyeR.Transform = rr;
-                eyeL.Transform = rr;
+                RotateTransform3D step = new RotateTransform3D(new AxisAngleRotation3D(new Vector3D(0, 1, 0), -1));
+                eyeTransform.Children.Add(step);
+                eyeR.Transform = eyeTransform;
+                eyeL.Transform = eyeTransform;
                 eyeRotX--;
             }
             else if (e.Key == Key.Up)
             {
-                Transform3DGroup rr = (Transform3DGroup)eyeR.Transform.Clone();
+                Transform3DGroup eyeTransform = (Transform3DGroup)eyeR.Transform.Clone();
                 if (eyeRotY > 3)
                 return;
-                TranslateTransform3D rrr = new TranslateTransform3D(0, 0.1, 0);
-                rr.Children.Add(rrr);
-                eyeR.Transform = rr;
-                eyeL.Transform = rr;
+                TranslateTransform3D step = new TranslateTransform3D(0, 0.1, 0);
+                eyeTransform.Children.Add(step);
+                eyeR.Transform = eyeTransform;
+                eyeL.Transform = eyeTransform;
                 eyeRotY++;
             }
             else if (e.Key == Key.Down)
             {
-                Transform3DGroup rr = (Transform3DGroup)eyeL.Transform.Clone();
+                Transform3DGroup eyeTransform = (Transform3DGroup)eyeL.Transform.Clone();
                 if (eyeRotY < -3)
                 return;
-                TranslateTransform3D rrr = new TranslateTransform3D(0, -0.1, 0);
-                rr.Children.Add(rrr);
-                eyeR.Transform = rr;
-                eyeL.Transform = rr;
+                TranslateTransform3D step = new TranslateTransform3D(0, -0.1, 0);
+                eyeTransform.Children.Add(step);
+                eyeR.Transform = eyeTransform;
+                eyeL.Transform = eyeTransform;
                 eyeRotY--;
             }
             else
