@@ -32,7 +32,7 @@ namespace ZaldaLia
 
         private void sliderZoom_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            Target_CameraOR20.FieldOfView = slider.Value;
+            Target_CameraOR20.FieldOfView = sliderZoom.Value;
         }
 
         private void ZAM3DViewport3D_MouseMove(object sender, MouseEventArgs e)
